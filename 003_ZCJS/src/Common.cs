@@ -1,4 +1,4 @@
-namespace ZCJS
+namespace Common
 {
     using System;
     using System.IO;

@@ -25,7 +25,7 @@ namespace ZCJS
             }
             else
             {
-                Common.MsgBoxError("应用程序已经启动！");
+                Common.Common.MsgBoxError("应用程序已经启动！");
             }
         }
     }

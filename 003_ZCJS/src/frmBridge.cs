@@ -2,7 +2,8 @@ using System;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using WELNOBEX.ClientHome.PEGModel.PEGClass;
+using WELNOBEX.ClientHome.PEGModel;
+using static WELNOBEX.ClientHome.PEGModel.PEGClass;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -637,8 +638,8 @@ namespace ZCJS
                 {
                     dtSend.iStakeType = 2;
                 }
-                // Index 0 maps to pecRound and any other index to pecShape.
-                dtSend.ePileSect = cboBoxShape.SelectedIndex == 0 ? PileSection.pecRound : PileSection.pecShape;
+                // Index 0 maps to kPSCicle and any other index to kPSRectangle.
+                dtSend.ePileSect = cboBoxShape.SelectedIndex == 0 ? PileSection.kPSCicle : PileSection.kPSRectangle;
                 dtSend.dDiameter = double.Parse(txtDiameter.Text.Trim());
                 // These fixed values are sent whatever txtvertical and txthorizontal show.
                 // InitState keeps those boxes disabled in every state.
