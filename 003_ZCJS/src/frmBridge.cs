@@ -916,13 +916,15 @@ namespace ZCJS
             int iRowNum = 0;
             GridViewOperate.AddDataGridView(dgViewRockLayerDetail, Clipboard.GetText(), true, true, out iRowNum);
             GridViewOperate.initDataGridViewStyle(dgViewRockLayerDetail);
-            cboBoxRockLayerNum.SelectedIndex = iRowNum - 1;
+            // Rock items start at 0, so the index equals the row count.
+            cboBoxRockLayerNum.SelectedIndex = iRowNum;
         }
 
         //岩层折叠按钮
         private void btnRockExpand_Click(object sender, EventArgs e)
         {
-            expandFoldControl(groupBoxRock, 300, 144);
+            // The designer's heights, scaled as the form was for its font (designed at 12 pixels a line).
+            expandFoldControl(groupBoxRock, (int)(300 * CurrentAutoScaleDimensions.Height / 12), (int)(144 * CurrentAutoScaleDimensions.Height / 12));
             // The button text is toggled separately from the height. It starts as "展开" from the
             // designer and stays in step only if heights are changed solely through these
             // handlers.
@@ -939,7 +941,7 @@ namespace ZCJS
         //土层折叠按钮
         private void btnSoilExpand_Click(object sender, EventArgs e)
         {
-            expandFoldControl(groupBoxSoil, 300, 144);
+            expandFoldControl(groupBoxSoil, (int)(300 * CurrentAutoScaleDimensions.Height / 12), (int)(144 * CurrentAutoScaleDimensions.Height / 12));
             if (btnSoilExpand.Text.Equals("折叠"))
             {
                 btnSoilExpand.Text = "展开";

@@ -32,6 +32,7 @@ namespace ZCJS
         private void frmShowResult_Load(object sender, EventArgs e)
         {
             txtShow.Text = strShow;
+            txtShow.Select(0, 0);
         }
     }
 }
