@@ -147,11 +147,11 @@ namespace ZCJS
                     {
                         mString[n, n1] = "";
                     }
-                    // Moves past the field and its tab. Fields beyond a short row's end are stored
-                    // as empty strings.
+                    // Moves past the field and its tab, or past the whole line break. Fields beyond a
+                    // short row's end are stored as empty strings.
                     if (str2.Length > num)
                     {
-                        strTmp = str2.Substring(num + 1, str2.Length - num - 1);
+                        strTmp = str2.Substring(num + 1, str2.Length - num - 1).TrimStart('\n');
                     }
                 }
                 // Each row restarts at the next line of the original text, whatever the inner loop
