@@ -154,7 +154,7 @@ namespace ZCJS
         {
             try
             {
-                ofdZC.Filter = "桩长计算参数文件(*zc)|*zc";
+                ofdZC.Filter = "桩长计算参数文件(*.zc)|*.zc";
                 if (ofdZC.ShowDialog() == DialogResult.OK)
                 {
                     if (!File.Exists(ofdZC.FileName))
@@ -191,7 +191,7 @@ namespace ZCJS
                 //1.弹出保存文件对话框
                 sfdZC.FileName = "桩长计算参数";
                 sfdZC.DefaultExt = ".zc";
-                sfdZC.Filter = "桩长计算参数文件(*zc)|*zc";
+                sfdZC.Filter = "桩长计算参数文件(*.zc)|*.zc";
                 if (sfdZC.ShowDialog() == DialogResult.OK)
                 {
                     //2.初始化要保存的数据结构
