@@ -16,9 +16,10 @@ namespace EvroRen
 	internal class WELNOBEXWebBrowser : System.Windows.Forms.UserControl
 	{
 		private System.ComponentModel.IContainer components = null;
-		private WELNOBEXTabControl welnobexTabControl1;
+		internal WELNOBEXTabControl welnobexTabControl1;
 		
 		private AxSHDocVw.AxWebBrowser axWebBrowser1;
+		private System.Windows.Forms.TabPage tabPage1;
 
         private readonly  string strUserName;
         private readonly  string strPassWord;
@@ -370,6 +371,7 @@ namespace EvroRen
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WELNOBEXWebBrowser));
             this.welnobexTabControl1 = new EvroRen.WELNOBEXTabControl();
             this.axWebBrowser1 = new AxSHDocVw.AxWebBrowser();
+            this.tabPage1 = new System.Windows.Forms.TabPage();
             ((System.ComponentModel.ISupportInitialize)(this.axWebBrowser1)).BeginInit();
             this.SuspendLayout();
 
@@ -390,6 +392,9 @@ namespace EvroRen
                         | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.axWebBrowser1.Enabled = true;
+            // The first tab's browser; every browser's Tag is a HeWebBrowserTag.
+            this.axWebBrowser1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.axWebBrowser1.Tag = new HeWebBrowserTag();
             this.axWebBrowser1.Location = new System.Drawing.Point(0, 22);
             this.axWebBrowser1.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("axWebBrowser1.OcxState")));
             this.axWebBrowser1.Size = new System.Drawing.Size(436, 290);
@@ -399,7 +404,8 @@ namespace EvroRen
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.axWebBrowser1);
+            this.tabPage1.Controls.Add(this.axWebBrowser1);
+            this.welnobexTabControl1.TabPages.Add(this.tabPage1);
             this.Controls.Add(this.welnobexTabControl1);
             this.Name = "WELNOBEXWebBrowser";
             this.Size = new System.Drawing.Size(436, 312);

@@ -21,12 +21,58 @@ namespace EvroRen
         private ToolStripMenuItem tsmiSingleLineShow;
         private ToolStripMenuItem tsmiMultiLineShow;
         private ToolStripMenuItem tsmitemIEOpenUrl;
+        private Label lblState;
+        private ProgressBar progressBarState;
+        private ContextMenuStrip cmsWebTab;
+        private ToolStripMenuItem cmsWebTabToolStripSelf;
+        private ToolStripMenuItem cmsWebTabCloseOther;
 
         private IContainer components = null;
 
         public WELNOBEXWebIE()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Starts the browser: hands it the tool bar, the status label, the progress bar and the tab menu,
+        /// and opens homeUrl in the first tab.
+        /// </summary>
+        public void Active(string homeUrl)
+        {
+            welnobexWebBrowser1.toolStripWeb = toolStripWebMain;
+            welnobexWebBrowser1.tlbHome = tlbHome;
+            welnobexWebBrowser1.tlbBack = tlbBack;
+            welnobexWebBrowser1.tlbForward = tlbForward;
+            welnobexWebBrowser1.tlbStop = tlbStop;
+            welnobexWebBrowser1.tlbRefresh = tlbRefresh;
+            welnobexWebBrowser1.tlbCloseTab = tlbCloseTab;
+            welnobexWebBrowser1.lblState = lblState;
+            welnobexWebBrowser1.progressBarState = progressBarState;
+            welnobexWebBrowser1.cmsWebTab = cmsWebTab;
+            welnobexWebBrowser1.welnobexTabControl1.ContextMenuStrip = cmsWebTab;
+            welnobexWebBrowser1.strHomeUrl = homeUrl;
+            welnobexWebBrowser1.Active();
+        }
+
+        /// <summary>
+        /// 大厅中打开链接 opens the links that ask for a new window in a new tab; 启动IE打开链接 leaves them to IE.
+        /// </summary>
+        private void tsmiOpenUrl_Click(object sender, System.EventArgs e)
+        {
+            welnobexWebBrowser1.bolOpenUrlInHall = sender == tsmiHallOpenUrl;
+            tsmiHallOpenUrl.Checked = welnobexWebBrowser1.bolOpenUrlInHall;
+            tsmitemIEOpenUrl.Checked = !welnobexWebBrowser1.bolOpenUrlInHall;
+        }
+
+        /// <summary>
+        /// 单行显示 shows the tab heads in one row, 多行显示 in as many as they need.
+        /// </summary>
+        private void tsmiLineShow_Click(object sender, System.EventArgs e)
+        {
+            welnobexWebBrowser1.welnobexTabControl1.Multiline = sender == tsmiMultiLineShow;
+            tsmiMultiLineShow.Checked = welnobexWebBrowser1.welnobexTabControl1.Multiline;
+            tsmiSingleLineShow.Checked = !welnobexWebBrowser1.welnobexTabControl1.Multiline;
         }
 
         /// <summary>
@@ -63,6 +109,11 @@ namespace EvroRen
             this.tsmiMultiLineShow = new ToolStripMenuItem();
             this.tsmitemIEOpenUrl = new ToolStripMenuItem();
             this.welnobexWebBrowser1 = new WELNOBEXWebBrowser();
+            this.lblState = new Label();
+            this.progressBarState = new ProgressBar();
+            this.cmsWebTab = new ContextMenuStrip();
+            this.cmsWebTabToolStripSelf = new ToolStripMenuItem();
+            this.cmsWebTabCloseOther = new ToolStripMenuItem();
             this.panelToolSTrip.SuspendLayout();
             this.toolStripWebMain.SuspendLayout();
             this.SuspendLayout();
@@ -104,6 +155,7 @@ namespace EvroRen
             this.tlbHome.Name = "tlbHome";
             this.tlbHome.Size = new Size(23, 22);
             this.tlbHome.Text = "首页";
+            this.tlbHome.Tag = WELNOBEXWebBrowser.WebOperator.Home;
             // 
             // tlbBack
             // 
@@ -112,6 +164,7 @@ namespace EvroRen
             this.tlbBack.Name = "tlbBack";
             this.tlbBack.Size = new Size(23, 22);
             this.tlbBack.Text = "后退";
+            this.tlbBack.Tag = WELNOBEXWebBrowser.WebOperator.Back;
             // 
             // tlbForward
             // 
@@ -121,6 +174,7 @@ namespace EvroRen
             this.tlbForward.Name = "tlbForward";
             this.tlbForward.Size = new Size(23, 22);
             this.tlbForward.Text = "前进";
+            this.tlbForward.Tag = WELNOBEXWebBrowser.WebOperator.ForWard;
             // 
             // tlbRefresh
             // 
@@ -129,6 +183,7 @@ namespace EvroRen
             this.tlbRefresh.Name = "tlbRefresh";
             this.tlbRefresh.Size = new Size(23, 22);
             this.tlbRefresh.Text = "刷新";
+            this.tlbRefresh.Tag = WELNOBEXWebBrowser.WebOperator.Refresh;
             // 
             // tlbStop
             // 
@@ -137,6 +192,7 @@ namespace EvroRen
             this.tlbStop.Name = "tlbStop";
             this.tlbStop.Size = new Size(23, 22);
             this.tlbStop.Text = "停止";
+            this.tlbStop.Tag = WELNOBEXWebBrowser.WebOperator.Stop;
             // 
             // tlbCloseTab
             // 
@@ -145,6 +201,8 @@ namespace EvroRen
             this.tlbCloseTab.Name = "tlbCloseTab";
             this.tlbCloseTab.Size = new Size(23, 22);
             this.tlbCloseTab.Text = "关闭";
+            this.tlbCloseTab.Tag = WELNOBEXWebBrowser.WebOperator.Close;
+            this.tlbCloseTab.Enabled = false;
             // 
             // toolStripDropDownButton1
             // 
@@ -167,6 +225,7 @@ namespace EvroRen
             this.tsmiHallOpenUrl.Name = "tsmiHallOpenUrl";
             this.tsmiHallOpenUrl.Size = new Size(154, 22);
             this.tsmiHallOpenUrl.Text = "大厅中打开链接";
+            this.tsmiHallOpenUrl.Click += new System.EventHandler(this.tsmiOpenUrl_Click);
             // 
             // tsmiSingleLineShow
             // 
@@ -175,18 +234,49 @@ namespace EvroRen
             this.tsmiSingleLineShow.Name = "tsmiSingleLineShow";
             this.tsmiSingleLineShow.Size = new Size(118, 22);
             this.tsmiSingleLineShow.Text = "单行显示";
+            this.tsmiSingleLineShow.Click += new System.EventHandler(this.tsmiLineShow_Click);
             // 
             // tsmiMultiLineShow
             // 
             this.tsmiMultiLineShow.Name = "tsmiMultiLineShow";
             this.tsmiMultiLineShow.Size = new Size(118, 22);
             this.tsmiMultiLineShow.Text = "多行显示";
+            this.tsmiMultiLineShow.Click += new System.EventHandler(this.tsmiLineShow_Click);
             // 
             // tsmitemIEOpenUrl
             // 
             this.tsmitemIEOpenUrl.Name = "tsmitemIEOpenUrl";
             this.tsmitemIEOpenUrl.Size = new Size(154, 22);
             this.tsmitemIEOpenUrl.Text = "启动IE打开链接";
+            this.tsmitemIEOpenUrl.Click += new System.EventHandler(this.tsmiOpenUrl_Click);
+            // 
+            // lblState
+            // 
+            this.lblState.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.lblState.AutoEllipsis = true;
+            this.lblState.Location = new Point(3, 28);
+            this.lblState.Name = "lblState";
+            this.lblState.Size = new Size(250, 17);
+            this.lblState.TabIndex = 2;
+            // 
+            // progressBarState
+            // 
+            this.progressBarState.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.progressBarState.Location = new Point(259, 28);
+            this.progressBarState.Name = "progressBarState";
+            this.progressBarState.Size = new Size(122, 17);
+            this.progressBarState.TabIndex = 3;
+            // 
+            // cmsWebTab
+            // 
+            this.cmsWebTab.Items.AddRange(new ToolStripItem[] {
+                this.cmsWebTabToolStripSelf,
+                this.cmsWebTabCloseOther});
+            this.cmsWebTab.Name = "cmsWebTab";
+            this.cmsWebTabToolStripSelf.Name = "cmsWebTabToolStripSelf";
+            this.cmsWebTabToolStripSelf.Text = "关闭";
+            this.cmsWebTabCloseOther.Name = "cmsWebTabCloseOther";
+            this.cmsWebTabCloseOther.Text = "关闭其他";
             // 
             // welnobexWebBrowser1
             // 
@@ -202,6 +292,8 @@ namespace EvroRen
             this.AutoScaleMode = AutoScaleMode.Font;
             this.Controls.Add(this.panelToolSTrip);
             this.Controls.Add(this.welnobexWebBrowser1);
+            this.Controls.Add(this.lblState);
+            this.Controls.Add(this.progressBarState);
             this.Name = "WELNOBEXWebIE";
             this.Size = new Size(384, 312);
             this.panelToolSTrip.ResumeLayout(false);

@@ -68,7 +68,6 @@ namespace AxSHDocVw
 
     public class AxWebBrowser : Control, ISupportInitialize
     {
-        private readonly SynchronizationContext uiContext;
         private readonly List<string> history = new List<string>();
         private int historyIndex = -1;
         // Only the navigation with this number may still finish; Stop and every new navigation move it on.
@@ -86,7 +85,6 @@ namespace AxSHDocVw
 
         public AxWebBrowser()
         {
-            uiContext = SynchronizationContext.Current ?? new WindowsFormsSynchronizationContext();
             LocationURL = "";
         }
 
@@ -144,28 +142,55 @@ namespace AxSHDocVw
         }
 
         /// <summary>
-        /// Returns at once; the navigation runs from the message loop. historyTarget is the history entry
-        /// being revisited, or null for a new entry.
+        /// Returns at once; the navigation's events follow from the message loop, and the page is read on a
+        /// worker thread meanwhile. historyTarget is the history entry being revisited, or null for a new entry.
         /// </summary>
         private void Start(string url, int? historyTarget, bool newWindow)
         {
             int number = ++navigation;
-            uiContext.Post(delegate
+            if (!IsHandleCreated)
             {
-                if (number == navigation)
+                CreateHandle();
+            }
+            BeginInvoke((MethodInvoker)delegate
+            {
+                if (number == navigation && Begin(url, newWindow))
                 {
-                    Run(url, historyTarget, newWindow);
+                    Thread reader = new Thread(delegate()
+                    {
+                        byte[] page = Read(url);
+                        try
+                        {
+                            BeginInvoke((MethodInvoker)delegate
+                            {
+                                if (number == navigation)
+                                {
+                                    Finish(url, historyTarget, page);
+                                }
+                            });
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // The browser was closed while the page was read.
+                        }
+                    });
+                    reader.IsBackground = true;
+                    reader.Start();
                 }
-            }, null);
+            });
         }
 
-        private void Run(string url, int? historyTarget, bool newWindow)
+        /// <summary>
+        /// Raises BeforeNavigate2, and NewWindow2 for a new window. Returns whether this browser goes on to
+        /// read the page.
+        /// </summary>
+        private bool Begin(string url, bool newWindow)
         {
             DWebBrowserEvents2_BeforeNavigate2Event before = new DWebBrowserEvents2_BeforeNavigate2Event(url, false);
             if (BeforeNavigate2 != null) BeforeNavigate2(this, before);
             if (before.cancel)
             {
-                return;
+                return false;
             }
             if (newWindow)
             {
@@ -176,26 +201,37 @@ namespace AxSHDocVw
                 {
                     target.Start(url, null, false);
                 }
-                return;
+                return false;
             }
+            return true;
+        }
 
-            byte[] page;
+        /// <summary>
+        /// The page's bytes, or null when it can't be read. File URLs are read without their query part.
+        /// </summary>
+        private static byte[] Read(string url)
+        {
             try
             {
                 Uri uri = new Uri(url);
                 if (uri.IsFile)
                 {
-                    page = File.ReadAllBytes(uri.LocalPath);
+                    return File.ReadAllBytes(uri.LocalPath);
                 }
-                else
+                using (WebClient client = new WebClient())
                 {
-                    using (WebClient client = new WebClient())
-                    {
-                        page = client.DownloadData(uri);
-                    }
+                    return client.DownloadData(uri);
                 }
             }
             catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        private void Finish(string url, int? historyTarget, byte[] page)
+        {
+            if (page == null)
             {
                 if (NavigateError != null) NavigateError(this, new DWebBrowserEvents2_NavigateErrorEvent());
                 return;
