@@ -91,8 +91,9 @@ namespace ZCJS
         private void txtStakeTop_Leave(object sender, EventArgs e)
         {
             // Loads above 50000 (kN, per the label) are refused. Focus returns to the box with its
-            // text selected.
-            if (Convert.ToDouble(txtStakeTop.Text.Trim()) > 50000)
+            // text selected. Text that is not a number is left to Common.textBox_Leave.
+            double load;
+            if (double.TryParse(txtStakeTop.Text.Trim(), out load) && load > 50000)
             {
                 Common.Common.MsgBoxError("不支持桩顶作用力大于50000！");
                 txtStakeTop.SelectAll();

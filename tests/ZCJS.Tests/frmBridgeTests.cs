@@ -122,17 +122,14 @@ public class frmBridgeTests : IDisposable
     public void LeavingANumericBoxChecksItsText()
     {
         List<string> shown = new List<string>();
-        TextBox diameter = Get<TextBox>("txtDiameter");
         TextBox load = Get<TextBox>("txtStakeTop");
-        diameter.Focus();
-        diameter.Text = "1.2m";
-        Ui.Answer(() => Get<TextBox>("txtStakeContent").Focus(), Ui.Click("确定", shown));
-        Assert.Same(diameter, form.ActiveControl);
-
-        diameter.Text = "1.5";
         load.Focus();
+        load.Text = "12a";
+        Ui.Answer(() => Get<TextBox>("txtDiameter").Focus(), Ui.Click("确定", shown));
+        Assert.Same(load, form.ActiveControl);
+
         load.Text = "50001";
-        Ui.Answer(() => diameter.Focus(), Ui.Click("确定", shown));
+        Ui.Answer(() => Get<TextBox>("txtDiameter").Focus(), Ui.Click("确定", shown));
         Assert.Same(load, form.ActiveControl);
         Assert.Equal(new[] { "请输入11位以内的数字格式!", "不支持桩顶作用力大于50000！" }, shown);
     }
