@@ -890,6 +890,10 @@ namespace ZCJS
         /// </summary>
         public void expandFoldControl(Control control, int maxHeight, int mormalHeight)
         {
+            // The heights are the designer's, scaled as the form was for its font (designed at 12
+            // pixels a line).
+            maxHeight = (int)(maxHeight * CurrentAutoScaleDimensions.Height / 12);
+            mormalHeight = (int)(mormalHeight * CurrentAutoScaleDimensions.Height / 12);
             // Any height other than mormalHeight counts as expanded and collapses back.
             // BringToFront matters because groupBoxSoil starts at y=177 and reaches 477 at height
             // 300, covering groupBoxRock at y=327.
@@ -924,8 +928,7 @@ namespace ZCJS
         //岩层折叠按钮
         private void btnRockExpand_Click(object sender, EventArgs e)
         {
-            // The designer's heights, scaled as the form was for its font (designed at 12 pixels a line).
-            expandFoldControl(groupBoxRock, (int)(300 * CurrentAutoScaleDimensions.Height / 12), (int)(144 * CurrentAutoScaleDimensions.Height / 12));
+            expandFoldControl(groupBoxRock, 300, 144);
             // The button text is toggled separately from the height. It starts as "展开" from the
             // designer and stays in step only if heights are changed solely through these
             // handlers.
@@ -942,7 +945,7 @@ namespace ZCJS
         //土层折叠按钮
         private void btnSoilExpand_Click(object sender, EventArgs e)
         {
-            expandFoldControl(groupBoxSoil, (int)(300 * CurrentAutoScaleDimensions.Height / 12), (int)(144 * CurrentAutoScaleDimensions.Height / 12));
+            expandFoldControl(groupBoxSoil, 300, 144);
             if (btnSoilExpand.Text.Equals("折叠"))
             {
                 btnSoilExpand.Text = "展开";
