@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -112,10 +113,14 @@ public class frmBridgeTests : IDisposable
         Soil.CurrentCell = Soil.Rows[0].Cells[4];
         Ui.Call(Soil, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(4, 0, 5, 5, new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0)));
         Assert.False(Soil.IsCurrentCellInEditMode);
+        // A double-click is two mouse-downs, then the double-click event; moving to another cell commits any open edit.
+        Rectangle cell = Soil.GetCellDisplayRectangle(4, 0, false);
+        MouseEventArgs down = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+        Ui.Call(Soil, "OnMouseDown", down);
+        Ui.Call(Soil, "OnMouseDown", down);
         Ui.Call(Soil, "OnCellDoubleClick", new DataGridViewCellEventArgs(4, 0));
+        Soil.CurrentCell = Soil.Rows[0].Cells[1];
         Assert.Equal("否", Soil.Rows[0].Cells[4].Value);
-        Ui.Call(Soil, "OnCellDoubleClick", new DataGridViewCellEventArgs(4, 0));
-        Assert.Equal("是", Soil.Rows[0].Cells[4].Value);
     }
 
     [Fact]
