@@ -476,6 +476,7 @@ namespace ZCJS
             this.dgViewSoilLayerDetail.Size = new System.Drawing.Size(686, 98);
             this.dgViewSoilLayerDetail.TabIndex = 0;
             this.dgViewSoilLayerDetail.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgViewSoilLayerDetail_CellDoubleClick);
+            this.dgViewSoilLayerDetail.CellBeginEdit += new System.Windows.Forms.DataGridViewCellCancelEventHandler(this.dgViewSoilLayerDetail_CellBeginEdit);
             this.dgViewSoilLayerDetail.CellMouseDoubleClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dgViewLayerDetail_CellMouseDoubleClick);
             // 
             // btnSoilDgvCopy

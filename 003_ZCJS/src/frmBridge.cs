@@ -961,14 +961,21 @@ namespace ZCJS
             // RowIndex >= 0 skips the header row. Any value other than "是" becomes "是".
             if (e.ColumnIndex == 4 && e.RowIndex >= 0 && rdoBtnFill.Checked)
             {
-                // Mono opens the editor on a mouse-down in the current cell; close it, or leaving the cell writes its old text back.
-                dgViewSoilLayerDetail.EndEdit();
                 if (dgViewSoilLayerDetail.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.Equals("是"))
                 {
                     dgViewSoilLayerDetail.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "否";
                 }
                 else
                     dgViewSoilLayerDetail.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "是";
+            }
+        }
+
+        private void dgViewSoilLayerDetail_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // Mono begins an edit on a mouse-down in the current cell; in fill state column 4 is not edited as text.
+            if (e.ColumnIndex == 4 && rdoBtnFill.Checked)
+            {
+                e.Cancel = true;
             }
         }
     }

@@ -118,6 +118,7 @@ public class frmBridgeTests : IDisposable
         MouseEventArgs down = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
         Ui.Call(Soil, "OnMouseDown", down);
         Ui.Call(Soil, "OnMouseDown", down);
+        Assert.False(Soil.IsCurrentCellInEditMode);
         Ui.Call(Soil, "OnCellDoubleClick", new DataGridViewCellEventArgs(4, 0));
         Soil.CurrentCell = Soil.Rows[0].Cells[1];
         Assert.Equal("否", Soil.Rows[0].Cells[4].Value);
