@@ -125,8 +125,8 @@ namespace EvroRen
 			return newBrowser;
 		}
 		/// <summary>
-		/// The new tab's Application is handed back through ppDisp, so the pop-up loads inside that
-		/// tab instead of a separate window.
+		/// The new browser's Application is handed back through ppDisp, so the pop-up loads inside
+		/// a new tab, or, when links do not open in the hall, in a window of its own.
 		/// </summary>
 		private void axWebBrowser1_NewWindow2(object sender, AxSHDocVw.DWebBrowserEvents2_NewWindow2Event e)
 		{
@@ -134,18 +134,22 @@ namespace EvroRen
 			if (bolOpenUrlInHall)
 			{
 				newTab = CreateNewWebBrowser();
-				e.ppDisp = newTab.Application;
 			}
 			else
 			{
                 newTab = new AxSHDocVw.AxWebBrowser();
+                // The control is sited and created in its window before its properties are set.
+                System.Windows.Forms.Form window = new System.Windows.Forms.Form();
+                newTab.Dock = System.Windows.Forms.DockStyle.Fill;
+                window.Controls.Add(newTab);
+                window.Show();
                 newTab.RegisterAsBrowser = true;
 
 			}
 
 			// Silent suppresses the browser's script and error dialogs for this instance.
 			newTab.Silent = true;
-
+			e.ppDisp = newTab.Application;
 			
 		}
 		private void SetActiveWebBrowser()
@@ -182,8 +186,7 @@ namespace EvroRen
 		}
 		private void axWebBrowser1_NavigateError(object sender, AxSHDocVw.DWebBrowserEvents2_NavigateErrorEvent e)
 		{
-			// Uses the active browser's tag, not the sender's.
-			HeWebBrowserTag tag = (HeWebBrowserTag)this._ActiveWebBrowser.Tag;
+			HeWebBrowserTag tag = (HeWebBrowserTag)((AxSHDocVw.AxWebBrowser)sender).Tag;
 
 			if (tag._TabIndex != this.welnobexTabControl1.SelectedIndex)
 				return;
@@ -196,7 +199,7 @@ namespace EvroRen
 		}
 		private void axWebBrowser1_NavigateComplete2(object sender, AxSHDocVw.DWebBrowserEvents2_NavigateComplete2Event e)
 		{
-			HeWebBrowserTag tag = (HeWebBrowserTag)this._ActiveWebBrowser.Tag;
+			HeWebBrowserTag tag = (HeWebBrowserTag)((AxSHDocVw.AxWebBrowser)sender).Tag;
 
 			if (tag._TabIndex != this.welnobexTabControl1.SelectedIndex)
 				return;
@@ -236,9 +239,8 @@ namespace EvroRen
 		private void axWebBrowser1_TitleChange(object sender, AxSHDocVw.DWebBrowserEvents2_TitleChangeEvent e)
 		{
 			AxSHDocVw.AxWebBrowser axWebBrowser = (AxSHDocVw.AxWebBrowser)sender;
-			HeWebBrowserTag tag = (HeWebBrowserTag)axWebBrowser.Tag;
-			// Indexes by the recorded tab index, so the tab must have been selected at least once.
-			welnobexTabControl1.TabPages[tag._TabIndex].Text = e.text;
+			// The title goes onto the sender's own tab page, wherever that page now stands.
+			axWebBrowser.Parent.Text = e.text;
 		}
 		private void axWebBrowser1_ProgressChange(object sender, AxSHDocVw.DWebBrowserEvents2_ProgressChangeEvent e)
 		{
@@ -251,14 +253,12 @@ namespace EvroRen
 			this.progressBarState.Visible = true;
 
 			// Browsers report progress of -1 or 0 when a download ends, so only positive pairs
-			// move the bar. PerformStep adds Step to Value, capped at Maximum: Value 30, progress
-			// 40, max 100 gives 70.
+			// move the bar. The progress is the total so far, so it becomes the bar's Value,
+			// capped at Maximum: progress 40, max 100 gives 40.
 			if (e.progress > 0 && e.progressMax > 0)
 			{
 				this.progressBarState.Maximum = e.progressMax; 
-				this.progressBarState.Step = e.progress; 
-
-				this.progressBarState.PerformStep();
+				this.progressBarState.Value = Math.Min(e.progress, e.progressMax);
 			}
 			else if (axWebBrowser.ReadyState == SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE)
 			{
@@ -277,7 +277,7 @@ namespace EvroRen
                 return;
             }
 
-            HeWebBrowserTag tag = (HeWebBrowserTag)this._ActiveWebBrowser.Tag;
+            HeWebBrowserTag tag = (HeWebBrowserTag)((AxSHDocVw.AxWebBrowser)sender).Tag;
 
             if (tag._TabIndex != this.welnobexTabControl1.SelectedIndex)
                 return;
@@ -445,10 +445,9 @@ namespace EvroRen
         {
             for (int i = 0; i < this.welnobexTabControl1.TabCount; i++)
             {
-                // Matches the current tab text exactly. That text has been replaced by the page
-                // title and possibly cut to 12 characters, so it may no longer equal the name
-                // first given.
-                if (tabPageName.Equals(this.welnobexTabControl1.TabPages[i].Text))
+                // Matches the name given when the tab was added, which the page title does not
+                // replace.
+                if (tabPageName.Equals(this.welnobexTabControl1.TabPages[i].Name))
                 {
                     this.welnobexTabControl1.TabPages[i].Focus();
                     this.welnobexTabControl1.SelectedTab = this.welnobexTabControl1.TabPages[i];
@@ -456,6 +455,7 @@ namespace EvroRen
                 }
             }
             AxSHDocVw.AxWebBrowser webBrowser =  CreateNewWebBrowser();
+            webBrowser.Parent.Name = tabPageName;
             openWebBrowserURL(webBrowser, webUrl);
         }
         /// <summary>

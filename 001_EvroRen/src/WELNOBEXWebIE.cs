@@ -56,7 +56,8 @@ namespace EvroRen
         }
 
         /// <summary>
-        /// 大厅中打开链接 opens the links that ask for a new window in a new tab; 启动IE打开链接 leaves them to IE.
+        /// 大厅中打开链接 opens the links that ask for a new window in a new tab; 启动IE打开链接 in a browser window
+        /// of their own.
         /// </summary>
         private void tsmiOpenUrl_Click(object sender, System.EventArgs e)
         {

@@ -172,7 +172,7 @@ public class WebIETests : IDisposable
     }
 
     [Fact]
-    public void PopUpsOpenInANewTabOnlyWhenLinksOpenInTheHall()
+    public void PopUpsOpenInANewTabOrInAWindowOfTheirOwn()
     {
         Start();
         Go(Url("page2.html"), 1);
@@ -186,7 +186,9 @@ public class WebIETests : IDisposable
         Assert.False(browser.bolOpenUrlInHall);
         Assert.Equal(new[] { false, true }, new[] { inHall.Checked, inIE.Checked });
         Go(Url("home.html"), 1);
-        Settle();
+        Func<Form> window = () => Application.OpenForms.Cast<Form>().SingleOrDefault(f => f != host && Ui.Descendants(f).OfType<AxSHDocVw.AxWebBrowser>().Any(b => b.LocationURL == Url("home.html")));
+        Ui.Pump(() => window() != null);
+        window().Dispose();
         Assert.Equal(2, Tabs.TabCount);
         inHall.PerformClick();
         Assert.True(browser.bolOpenUrlInHall);
@@ -224,6 +226,21 @@ public class WebIETests : IDisposable
         browser.addTabPage("fourth", Url("page2.html"));
         Click(menu.Items["cmsWebTabToolStripSelf"]);
         Assert.Equal(new[] { kept }, Tabs.TabPages.Cast<TabPage>());
+
+        // A tab in the background keeps its title on its own page after a tab before it is closed.
+        browser.addTabPage("fifth", Url("page2.html"));
+        browser.addTabPage("sixth", Url("page2.html"));
+        Ui.Pump(() => Tabs.TabPages[2].Text == "Second");
+        Tabs.SelectedIndex = 1;
+        Click(menu.Items["cmsWebTabToolStripSelf"]);
+        Tabs.SelectedIndex = 0;
+        TabPage sixth = Tabs.TabPages[1];
+        browser.addTabPage("seventh", Url("page2.html"));
+        Ui.Pump(() => Tabs.TabPages[2].Text == "Second");
+        object none = null;
+        ((AxSHDocVw.AxWebBrowser)sixth.Controls[0]).Navigate(Url("home.html"), ref none, ref none, ref none, ref none);
+        Ui.Pump(() => sixth.Text == "Quarterly Report 2026");
+        Assert.Equal("Second", Tabs.TabPages[2].Text);
     }
 
     [Fact]
@@ -252,7 +269,7 @@ public class WebIETests : IDisposable
         Assert.Equal(1, Tabs.SelectedIndex);
 
         Tabs.SelectedIndex = 0;
-        browser.addTabPage("Second", Url("home.html"));
+        browser.addTabPage("second", Url("home.html"));
         Assert.Equal(new[] { 2, 1 }, new[] { Tabs.TabCount, Tabs.SelectedIndex });
     }
 
