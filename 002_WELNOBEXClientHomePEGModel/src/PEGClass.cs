@@ -126,11 +126,13 @@ namespace WELNOBEX.ClientHome.PEGModel
         {   //目前桩计算结果显示，不支持底层框架数据显示
             try
             {
-                // The area and perimeter are always those of a circle of dDiameter, even when
-                // ePileSect is kPSRectangle. Example: d = 1.2 m gives area 1.131 m² and perimeter
-                // 3.770 m.
-                double pileArea = 3.1415926535897931 * Math.Pow(clientData.dDiameter / 2, 2);
-                double pilePerimeter = 3.1415926535897931 * clientData.dDiameter;    //周长
+                // A circle of diameter dDiameter, or for kPSRectangle a square of that width.
+                // Example: d = 1.2 m gives area 1.131 m² and perimeter 3.770 m for the circle,
+                // 1.440 m² and 4.800 m for the square.
+                bool rectangle = clientData.ePileSect == PileSection.kPSRectangle;
+                double pileArea = rectangle ? Math.Pow(clientData.dDiameter, 2) : 3.1415926535897931 * Math.Pow(clientData.dDiameter / 2, 2);
+                double perimeterPerWidth = rectangle ? 4 : 3.1415926535897931;
+                double pilePerimeter = perimeterPerWidth * clientData.dDiameter;    //周长
 
                 StringBuilder traceText = new StringBuilder();
 
@@ -179,7 +181,8 @@ namespace WELNOBEX.ClientHome.PEGModel
                     }
 
                     traceText.AppendLine("\t设计直径(m) :" + clientData.dDiameter.ToString("F3") + ",\t成孔增大值(m) :" + clientData.dDiameterAdd.ToString("F3"));
-                    traceText.AppendLine("\t成孔直径(m) :" + clientData.dDiameter.ToString("F3") + "\t成孔周长(m) :" + pilePerimeter.ToString("F3"));
+                    double holeDiameter = clientData.dDiameter + clientData.dDiameterAdd;   //成孔直径
+                    traceText.AppendLine("\t成孔直径(m) :" + holeDiameter.ToString("F3") + "\t成孔周长(m) :" + (perimeterPerWidth * holeDiameter).ToString("F3"));
                     traceText.AppendLine("\t桩顶作用力:" + clientData.dStakeTop.ToString("F3") + ",\t桩底截面积(㎡) :" + pileArea.ToString("F3"));
                     // These two values, and several below, are printed with the default ToString
                     // rather than "F3". Their digit count and decimal separator follow the current
@@ -196,11 +199,10 @@ namespace WELNOBEX.ClientHome.PEGModel
                 else
                 {
                     double dDiameter = clientData.dDiameter;
-                    double dCircumference = 3.1415926535897931 * dDiameter;  //周长
+                    double dCircumference = perimeterPerWidth * dDiameter;  //周长
                     double dForce = clientData.dStakeTop;		//桩顶轴向力
-                    // 0.785398… is π/4, so this equals pileArea, for example 0.785 m² for a 1 m
-                    // diameter.
-                    double dArea = 0.7853981633974483 * dDiameter * dDiameter;    //截面积
+                    // The section's area, for example 0.785 m² for a circle of 1 m diameter.
+                    double dArea = pileArea;    //截面积
 
                     double dWeight = clientData.dStakeContent;	    //桩身容重
                     double dWashDepth = clientData.dWashDepth;		//桩顶以下冲刷深度

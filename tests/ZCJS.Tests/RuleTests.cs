@@ -111,11 +111,21 @@ public class RuleTests
     }
 
     [Fact]
-    public void ReportOfSocketedPileShowsTheTrialLoopsPerimeterAndArea()
+    public void ReportShowsTheSectionOfItsShapeAndTheEnlargedHole()
     {
         string report = PEGClass.popShowResult(new PEGClass.ReturnPileData(), Pile(2));
         Assert.Contains("嵌岩周长(m) :3.142", report);
         Assert.Contains("桩底截面积(㎡):0.785", report);
+
+        PEGClass.ClientPileData square = Pile(2);
+        square.ePileSect = PEGClass.PileSection.kPSRectangle;
+        report = PEGClass.popShowResult(new PEGClass.ReturnPileData(), square);
+        Assert.Contains("嵌岩周长(m) :4.000", report);
+        Assert.Contains("桩底截面积(㎡):1.000", report);
+
+        PEGClass.ClientPileData bored = Pile(1);
+        bored.dDiameterAdd = 0.03;
+        Assert.Contains("成孔直径(m) :1.030\t成孔周长(m) :3.236", PEGClass.popShowResult(new PEGClass.ReturnPileData(), bored));
     }
 
     [Fact]
