@@ -89,9 +89,9 @@ namespace Common
         {
             //得到结构体的大小
             int size = Marshal.SizeOf(type);
-            // When the array is shorter than the structure, an error dialog is shown and null is
-            // returned, so callers must check for null before casting.
-            if (size > bytes.Length)
+            // When fewer bytes than the structure's size follow index, an error dialog is shown
+            // and null is returned, so callers must check for null before casting.
+            if (size > bytes.Length - index)
             {
                 MsgBoxError("服务器端返回数据为空！");
                 return null;

@@ -101,7 +101,8 @@ namespace ZCJS
             string[,] mString = new string[RowCount, num2];
             strTmp = s;
             num = 0;
-            // In this pass num is the end of the current field: the next tab, else the line end.
+            // In this pass num is the end of the current field: the next tab on its line, else the
+            // line end.
             for (int n = 0; n < RowCount; n++)
             {
                 for (int n1 = 0; n1 < num2; n1++)
@@ -109,15 +110,15 @@ namespace ZCJS
                     str2 = "";
                     if (strTmp.IndexOf("\r\n") != -1)
                     {
-                        if (strTmp.IndexOf("\t") <= -1)
+                        str2 = strTmp.Substring(0, strTmp.IndexOf("\r\n") + 2);
+                        if (str2.IndexOf("\t") <= -1)
                         {
-                            num = strTmp.IndexOf("\r");
+                            num = str2.IndexOf("\r");
                         }
                         else
                         {
-                            num = strTmp.IndexOf("\t");
+                            num = str2.IndexOf("\t");
                         }
-                        str2 = strTmp.Substring(0, strTmp.IndexOf("\r\n") + 2);
                     }
                     else
                     {

@@ -168,12 +168,13 @@ namespace ZCJS
                     // The binder must be assigned before Deserialize. Without it the formatter
                     // resolves whatever type names the file contains.
                     formatter.Binder = new PileDataBinder();
-                    Stream stream = new FileStream(ofdZC.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    // The root object must be a ClientPileData. Any other root type throws
-                    // InvalidCastException, which the catch below reports.
-                    ClientPileData objNew = (ClientPileData)formatter.Deserialize(stream);
-                    stream.Close();
-                    stream.Dispose();
+                    ClientPileData objNew;
+                    using (Stream stream = new FileStream(ofdZC.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        // The root object must be a ClientPileData. Any other root type throws
+                        // InvalidCastException, which the catch below reports.
+                        objNew = (ClientPileData)formatter.Deserialize(stream);
+                    }
                     InitLoadData(objNew);
                     lblMsg.Text = "备注:文件-->" + ofdZC.FileName + "加载成功!";
                 }
@@ -201,10 +202,10 @@ namespace ZCJS
                     //3.序列化的方式保存数据为二进制文件
                     IFormatter formatter = new BinaryFormatter();
                     // FileMode.Create truncates an existing file with the same name.
-                    Stream stream = new FileStream(sfdZC.FileName, FileMode.Create, FileAccess.Write, FileShare.Read);
-                    formatter.Serialize(stream, pegObj);
-                    stream.Close();
-                    stream.Dispose();
+                    using (Stream stream = new FileStream(sfdZC.FileName, FileMode.Create, FileAccess.Write, FileShare.Read))
+                    {
+                        formatter.Serialize(stream, pegObj);
+                    }
                     lblMsg.Text = "备注:文件-->" + sfdZC.FileName + "保存成功!";
                 }
             }
@@ -648,9 +649,9 @@ namespace ZCJS
                 dtSend.dHorizontal = 3.0;
                 dtSend.dStakeContent = double.Parse(txtStakeContent.Text.Trim());
                 dtSend.dWaterProportion = double.Parse(txtWaterProportion.Text.Trim());
-                // Only fill takes the mud coefficient and diameter increase from the text boxes.
-                // Hit and support send 0.7 and 0.03. Every state sends 30000, 0.5 and 0.04 for
-                // strength, C1 and C2, the same values InitData puts in the boxes.
+                // Only fill takes the mud coefficient and diameter increase from the text boxes, and
+                // only support the strength, C1 and C2. Otherwise the values InitData puts in the
+                // boxes are sent: 0.7, 0.03, 30000, 0.5 and 0.04.
                 if (rdoBtnHit.Checked)
                 {
                     dtSend.dMudCoefficient = 0.7;
@@ -671,9 +672,9 @@ namespace ZCJS
                 {
                     dtSend.dMudCoefficient = 0.7;
                     dtSend.dDiameterAdd = 0.03;
-                    dtSend.dStrength = 30000;
-                    dtSend.dC1 = 0.5;
-                    dtSend.dC2 = 0.04;
+                    dtSend.dStrength = Convert.ToDouble(txtStrength.Text.Trim());
+                    dtSend.dC1 = Convert.ToDouble(txtC1.Text.Trim());
+                    dtSend.dC2 = Convert.ToDouble(txtC2.Text.Trim());
                 }
                 
                 dtSend.dDownWaterDepth = Convert.ToDouble(txtDownWaterDepth.Text.Trim());
@@ -724,10 +725,10 @@ namespace ZCJS
             }
             catch (System.Exception)
             {
-                // Parse errors are shown here and are not passed on. The object is returned with
-                // the fields filled up to the failing one. Callers such as btnSave_Click therefore
-                // still save or send it.
+                // Parse errors are shown here and passed on, so callers such as btnSave_Click
+                // neither save nor send the partly filled object.
                 Common.Common.MsgBoxError("初始化结构体异常！");
+                throw;
             }
 
             return dtSend;

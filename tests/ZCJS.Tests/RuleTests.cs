@@ -29,6 +29,9 @@ public class RuleTests
             Assert.Equal(2, rows);
             Assert.Equal(new[] { new[] { "a", "b" }, new[] { "c", "*" } }, Cells(grid));
 
+            GridViewOperate.AddDataGridView(grid, "c\r\na\tb\r\n", true, true, out rows);
+            Assert.Equal(new[] { new[] { "c", "*" }, new[] { "a", "b" } }, Cells(grid));
+
             GridViewOperate.AddDataGridView(grid, "x\t\tz", false, true, out rows);
             Assert.Equal(1, rows);
             Assert.Equal(new[] { new[] { "x", "", "z" } }, Cells(grid));

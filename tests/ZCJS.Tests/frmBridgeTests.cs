@@ -164,6 +164,14 @@ public class frmBridgeTests : IDisposable
         Click("rdoBtnSupport");
         Get<ComboBox>("cboBoxRockLayerNum").SelectedIndex = 0;
         Assert.Equal(new[] { "支撑桩下不允许岩层为空！" }, Calculate());
+
+        // Text that is not a number stops the calculation before anything is sent.
+        Get<ComboBox>("cboBoxRockLayerNum").SelectedIndex = 1;
+        Soil.Rows[0].Cells[1].Value = "abc";
+        List<string> shown = new List<string>();
+        Ui.Answer(() => Click("BtnCount"), Ui.Close(shown), Ui.Close(shown));
+        Assert.Equal("初始化结构体异常！", shown[0]);
+        Assert.Contains("FormatException", shown[1]);
     }
 
     [Fact]
@@ -181,6 +189,14 @@ public class frmBridgeTests : IDisposable
         Assert.Equal(1, saved.iStakeType);
         Assert.Equal(3.5, saved.dtSoilArray[0].m_dHeigh);
         Assert.Contains("保存成功", Get<Label>("lblMsg").Text);
+
+        string bad = Path.Combine(folder, "bad.zc");
+        Soil.Rows[0].Cells[1].Value = "abc";
+        List<string> shown = new List<string>();
+        Ui.Answer(() => Click("btnSave"), Ui.File(bad), Ui.Click("确定", shown), Ui.Click("确定", shown));
+        Assert.Equal("初始化结构体异常！", shown[0]);
+        Assert.StartsWith("文件保存时出现错误！", shown[1]);
+        Assert.False(File.Exists(bad));
     }
 
     [Theory]
@@ -199,6 +215,7 @@ public class frmBridgeTests : IDisposable
         {
             Get<ComboBox>("cboBoxRockLayerNum").SelectedIndex = 2;
             Rock.Rows[1].Cells[4].Value = "9";
+            Get<TextBox>("txtC1").Text = "0.6";
         }
         string[][] before = { Row(Soil, 0), Row(Soil, 1) };
         Ui.Answer(() => Click("btnSave"), Ui.File(path));
@@ -214,6 +231,7 @@ public class frmBridgeTests : IDisposable
         if (pileType == "rdoBtnSupport")
         {
             Assert.Equal("9", Row(Rock, 1)[4]);
+            Assert.Equal("0.6", Get<TextBox>("txtC1").Text);
         }
         Assert.Contains("加载成功", Get<Label>("lblMsg").Text);
     }
