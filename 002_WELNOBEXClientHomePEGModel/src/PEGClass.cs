@@ -199,7 +199,7 @@ namespace WELNOBEX.ClientHome.PEGModel
                 else
                 {
                     double dDiameter = clientData.dDiameter;
-                    double dCircumference = perimeterPerWidth * dDiameter;  //周长
+                    double dCircumference = pilePerimeter;  //周长
                     double dForce = clientData.dStakeTop;		//桩顶轴向力
                     // The section's area, for example 0.785 m² for a circle of 1 m diameter.
                     double dArea = pileArea;    //截面积
