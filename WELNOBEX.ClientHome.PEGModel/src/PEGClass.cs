@@ -130,8 +130,8 @@ namespace WELNOBEX.ClientHome.PEGModel
                 // Example: d = 1.2 m gives area 1.131 m² and perimeter 3.770 m for the circle,
                 // 1.440 m² and 4.800 m for the square.
                 bool rectangle = clientData.ePileSect == PileSection.kPSRectangle;
-                double pileArea = rectangle ? Math.Pow(clientData.dDiameter, 2) : 3.1415926535897931 * Math.Pow(clientData.dDiameter / 2, 2);
-                double perimeterPerWidth = rectangle ? 4 : 3.1415926535897931;
+                double pileArea = rectangle ? Math.Pow(clientData.dDiameter, 2) : Math.PI * Math.Pow(clientData.dDiameter / 2, 2);
+                double perimeterPerWidth = rectangle ? 4 : Math.PI;
                 double pilePerimeter = perimeterPerWidth * clientData.dDiameter;    //周长
 
                 StringBuilder traceText = new StringBuilder();
@@ -198,11 +198,7 @@ namespace WELNOBEX.ClientHome.PEGModel
                 }
                 else
                 {
-                    double dDiameter = clientData.dDiameter;
-                    double dCircumference = pilePerimeter;  //周长
                     double dForce = clientData.dStakeTop;		//桩顶轴向力
-                    // The section's area, for example 0.785 m² for a circle of 1 m diameter.
-                    double dArea = pileArea;    //截面积
 
                     double dWeight = clientData.dStakeContent;	    //桩身容重
                     double dWashDepth = clientData.dWashDepth;		//桩顶以下冲刷深度
@@ -221,11 +217,11 @@ namespace WELNOBEX.ClientHome.PEGModel
                         // The step grows on every pass (0.1, 0.2, 0.3 m …), so the trial socket
                         // depth runs 0.1, 0.3, 0.6, 1.0 m, or 0.05·n·(n+1) after n passes. The
                         // search gets coarser the deeper it goes.
-                        dTryRockHeigh = dTryRockHeigh + 0.1 * (double)count;
+                        dTryRockHeigh = dTryRockHeigh + 0.1 * count;
                         // The base term uses C1 times the base area and the side term uses C2
                         // times the perimeter times the socket depth. Both are multiplied by the
                         // rock strength as entered, with no unit conversion.
-                        dProperty = (dC1 * dArea + dC2 * dCircumference * dTryRockHeigh) * dStrength;
+                        dProperty = (dC1 * pileArea + dC2 * pilePerimeter * dTryRockHeigh) * dStrength;
 
                         // Self-weight is counted in full over the scoured depth and at half weight
                         // over the rest of the embedded length. Example: top 1000 kN, weight 25,
@@ -255,8 +251,8 @@ namespace WELNOBEX.ClientHome.PEGModel
                     traceText.AppendLine("\t        嵌岩桩或支撑桩单桩轴向受压桩长计算               ");
                     traceText.AppendLine("---------------------------- 单位：KN-M -------------------------");
                     traceText.AppendLine("\t             ---------计算原始及处理数据----------");
-                    traceText.AppendLine("\t设计直径(m) :" + clientData.dDiameter + "\t\t嵌岩周长(m) :" + dCircumference.ToString("F3"));
-                    traceText.AppendLine("\t桩顶作用力(kN) :" + clientData.dStakeTop + "\t桩底截面积(㎡):" + dArea.ToString("F3"));
+                    traceText.AppendLine("\t设计直径(m) :" + clientData.dDiameter + "\t\t嵌岩周长(m) :" + pilePerimeter.ToString("F3"));
+                    traceText.AppendLine("\t桩顶作用力(kN) :" + clientData.dStakeTop + "\t桩底截面积(㎡):" + pileArea.ToString("F3"));
                     traceText.AppendLine("\t岩层数:" + clientData.iRockLayerNum);
                     traceText.AppendLine("\t" + string.Format("{0} {1} {2} {3} {4}", StrToForm("岩 层"), StrToForm("岩层厚度(m)"), StrToForm("端阻发挥系数C1"), StrToForm("端阻发挥系数C2"), StrToForm("抗压强度(MPa)")));
 
