@@ -35,45 +35,45 @@ namespace ZCJS
         /// </summary>
         public static void AddDataGridView(DataGridView DGView, String s, Boolean Blank, Boolean All, out System.Int32 RowCount)
         {
-            string strTmp = s;
-            int num = 0;
+            string rest = s;
+            int fieldCount = 0;
             RowCount = 0;
-            int num2 = 0;
-            bool flag = true;
-            string str2 = "";
+            int columnCount = 0;
+            bool moreLines = true;
+            string line = "";
             if (s.IndexOf("\r\n") != -1)
             {
-                while (flag)
+                while (moreLines)
                 {
-                    str2 = "";
-                    if (strTmp.IndexOf("\r\n") != -1)
+                    line = "";
+                    if (rest.IndexOf("\r\n") != -1)
                     {
-                        str2 = strTmp.Substring(0, strTmp.IndexOf("\r\n") + 2);
-                        strTmp = strTmp.Substring(strTmp.IndexOf("\r\n") + 2, (strTmp.Length - strTmp.IndexOf("\r\n")) - 2);
-                        num = 1;
-                        while (str2.IndexOf("\t") > -1)
+                        line = rest.Substring(0, rest.IndexOf("\r\n") + 2);
+                        rest = rest.Substring(rest.IndexOf("\r\n") + 2, (rest.Length - rest.IndexOf("\r\n")) - 2);
+                        fieldCount = 1;
+                        while (line.IndexOf("\t") > -1)
                         {
-                            str2 = str2.Substring(str2.IndexOf("\t") + 1, (str2.Length - str2.IndexOf("\t")) - 1);
-                            num++;
+                            line = line.Substring(line.IndexOf("\t") + 1, (line.Length - line.IndexOf("\t")) - 1);
+                            fieldCount++;
                         }
-                        if (num > num2)
+                        if (fieldCount > columnCount)
                         {
-                            num2 = num;
+                            columnCount = fieldCount;
                         }
                     }
                     else
                     {
-                        num = 1;
-                        while (str2.IndexOf("\t") > -1)
+                        fieldCount = 1;
+                        while (line.IndexOf("\t") > -1)
                         {
-                            str2 = str2.Substring(str2.IndexOf("\t") + 1, (str2.Length - str2.IndexOf("\t")) - 1);
-                            num++;
+                            line = line.Substring(line.IndexOf("\t") + 1, (line.Length - line.IndexOf("\t")) - 1);
+                            fieldCount++;
                         }
-                        if (num > num2)
+                        if (fieldCount > columnCount)
                         {
-                            num2 = num;
+                            columnCount = fieldCount;
                         }
-                        flag = false;
+                        moreLines = false;
                     }
                     RowCount++;
                 }
@@ -85,63 +85,62 @@ namespace ZCJS
             else
             {
                 // With no CRLF the whole text is one row, with one more column than it has tabs.
-                num = 1;
-                str2 = s;
-                while (str2.IndexOf("\t") > -1)
+                fieldCount = 1;
+                line = s;
+                while (line.IndexOf("\t") > -1)
                 {
-                    str2 = str2.Substring(str2.IndexOf("\t") + 1, (str2.Length - str2.IndexOf("\t")) - 1);
-                    num++;
+                    line = line.Substring(line.IndexOf("\t") + 1, (line.Length - line.IndexOf("\t")) - 1);
+                    fieldCount++;
                 }
-                if (num > num2)
+                if (fieldCount > columnCount)
                 {
-                    num2 = num;
+                    columnCount = fieldCount;
                 }
                 RowCount++;
             }
-            string[,] mString = new string[RowCount, num2];
-            strTmp = s;
-            num = 0;
-            // In this pass num is the end of the current field: the next tab on its line, else the
-            // line end.
+            string[,] mString = new string[RowCount, columnCount];
+            rest = s;
+            int fieldEnd = 0;
+            // fieldEnd is the end of the current field: the next tab on its line, else the line end.
             for (int n = 0; n < RowCount; n++)
             {
-                for (int n1 = 0; n1 < num2; n1++)
+                for (int n1 = 0; n1 < columnCount; n1++)
                 {
-                    str2 = "";
-                    if (strTmp.IndexOf("\r\n") != -1)
+                    line = "";
+                    if (rest.IndexOf("\r\n") != -1)
                     {
-                        str2 = strTmp.Substring(0, strTmp.IndexOf("\r\n") + 2);
-                        if (str2.IndexOf("\t") <= -1)
+                        line = rest.Substring(0, rest.IndexOf("\r\n") + 2);
+                        if (line.IndexOf("\t") <= -1)
                         {
-                            num = str2.IndexOf("\r");
+                            fieldEnd = line.IndexOf("\r");
                         }
                         else
                         {
-                            num = str2.IndexOf("\t");
+                            fieldEnd = line.IndexOf("\t");
                         }
                     }
                     else
                     {
-                        if (strTmp.IndexOf("\t") <= -1)
+                        if (rest.IndexOf("\t") <= -1)
                         {
-                            num = strTmp.Length;
+                            fieldEnd = rest.Length;
                         }
                         else
                         {
-                            num = strTmp.IndexOf("\t");
+                            fieldEnd = rest.IndexOf("\t");
                         }
-                        str2 = strTmp;
+                        line = rest;
                     }
-                    if (str2.Length > 0)
+                    if (line.Length > 0)
                     {
                         // A leading tab means the current field is empty.
-                        if (str2.Substring(0, 1) == "\t")
+                        if (line.Substring(0, 1) == "\t")
                         {
                             mString[n, n1] = "";
                         }
                         else
                         {
-                            mString[n, n1] = str2.Substring(0, num);
+                            mString[n, n1] = line.Substring(0, fieldEnd);
                         }
                     }
                     else
@@ -150,9 +149,9 @@ namespace ZCJS
                     }
                     // Moves past the field and its tab, or past the whole line break. Fields beyond a
                     // short row's end are stored as empty strings.
-                    if (str2.Length > num)
+                    if (line.Length > fieldEnd)
                     {
-                        strTmp = str2.Substring(num + 1, str2.Length - num - 1).TrimStart('\n');
+                        rest = line.Substring(fieldEnd + 1, line.Length - fieldEnd - 1).TrimStart('\n');
                     }
                 }
                 // Each row restarts at the next line of the original text, whatever the inner loop
@@ -160,7 +159,7 @@ namespace ZCJS
                 if (s.IndexOf("\r\n") > -1)
                 {
                     s = s.Substring(s.IndexOf("\r\n") + 2, (s.Length - s.IndexOf("\r\n")) - 2);
-                    strTmp = s;
+                    rest = s;
                 }
             }
             // All clears the existing rows, so with no selection the pasted rows replace the grid
@@ -173,11 +172,11 @@ namespace ZCJS
             // added. Blank turns empty fields into "*".
             if (DGView.SelectedRows.Count == 0 && DGView.SelectedCells.Count == 0)
             {
-                DGView.ColumnCount = num2;
-                string[] row = new string[num2];
+                DGView.ColumnCount = columnCount;
+                string[] row = new string[columnCount];
                 for (int n = 0; n < RowCount; n++)
                 {
-                    for (int n1 = 0; n1 < num2; n1++)
+                    for (int n1 = 0; n1 < columnCount; n1++)
                     {
                         if (mString[n, n1] == "")
                         {
@@ -204,43 +203,43 @@ namespace ZCJS
             {
                 // With a selection, the paste fills the selection's bounding box from its top-left
                 // corner, clipped to both the box and the pasted size. No rows are added.
-                int rindex = 0;
-                int cindex = 0;
+                int lastRow = 0;
+                int lastColumn = 0;
                 for (int n = 0; n < DGView.SelectedCells.Count; n++)
                 {
-                    if (DGView.SelectedCells[n].RowIndex > rindex)
+                    if (DGView.SelectedCells[n].RowIndex > lastRow)
                     {
-                        rindex = DGView.SelectedCells[n].RowIndex;
+                        lastRow = DGView.SelectedCells[n].RowIndex;
                     }
-                    if (DGView.SelectedCells[n].ColumnIndex > cindex)
+                    if (DGView.SelectedCells[n].ColumnIndex > lastColumn)
                     {
-                        cindex = DGView.SelectedCells[n].ColumnIndex;
+                        lastColumn = DGView.SelectedCells[n].ColumnIndex;
                     }
                 }
-                // Despite their names, maxRindex and maxCindex end up holding the smallest
-                // selected row and column, which is the paste origin.
-                int maxRindex = rindex;
-                int maxCindex = cindex;
+                // firstRow and firstColumn end up holding the smallest selected row and column, which
+                // is the paste origin.
+                int firstRow = lastRow;
+                int firstColumn = lastColumn;
                 for (int n = 0; n < DGView.SelectedCells.Count; n++)
                 {
-                    if (DGView.SelectedCells[n].RowIndex < maxRindex)
+                    if (DGView.SelectedCells[n].RowIndex < firstRow)
                     {
-                        maxRindex = DGView.SelectedCells[n].RowIndex;
+                        firstRow = DGView.SelectedCells[n].RowIndex;
                     }
-                    if (DGView.SelectedCells[n].ColumnIndex < maxCindex)
+                    if (DGView.SelectedCells[n].ColumnIndex < firstColumn)
                     {
-                        maxCindex = DGView.SelectedCells[n].ColumnIndex;
+                        firstColumn = DGView.SelectedCells[n].ColumnIndex;
                     }
                 }
-                for (int n = 0; n < (rindex - (maxRindex - 1)); n++)
+                for (int n = 0; n < (lastRow - (firstRow - 1)); n++)
                 {
                     if (n >= RowCount)
                     {
                         break;
                     }
-                    for (int n1 = 0; n1 < (cindex - (maxCindex - 1)); n1++)
+                    for (int n1 = 0; n1 < (lastColumn - (firstColumn - 1)); n1++)
                     {
-                        if (n1 >= num2)
+                        if (n1 >= columnCount)
                         {
                             break;
                         }
@@ -249,12 +248,12 @@ namespace ZCJS
                         {
                             if (Blank)
                             {
-                                DGView.Rows[n + maxRindex].Cells[n1 + maxCindex].Value = "*";
+                                DGView.Rows[n + firstRow].Cells[n1 + firstColumn].Value = "*";
                             }
                         }
                         else
                         {
-                            DGView.Rows[n + maxRindex].Cells[n1 + maxCindex].Value = mString[n, n1];
+                            DGView.Rows[n + firstRow].Cells[n1 + firstColumn].Value = mString[n, n1];
                         }
                     }
                 }
