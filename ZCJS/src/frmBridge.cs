@@ -8,7 +8,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using RDSCOMMLib;
-using System.Runtime.InteropServices;
 using Common;
 
 
@@ -85,7 +84,7 @@ namespace ZCJS
             InitData();
             ReferenceEvent();
             ToolTipDefine();
-            InitTablIndex();
+            InitTabIndex();
         }
 
         private void txtStakeTop_Leave(object sender, EventArgs e)
@@ -248,7 +247,7 @@ namespace ZCJS
             cboBoxSoilLayerNum.DropDownHeight = 122;
             cboBoxSoilLayerNum.Items.Clear();
             // Soil items run from 1 to 39, so index i means i+1 layers.
-            for (int i = 1; i < 40; i++)
+            for (int i = 1; i < IN_PILE_MAX_SOIL_COUNT; i++)
             {
                 cboBoxSoilLayerNum.Items.Add(i);
             }
@@ -256,7 +255,7 @@ namespace ZCJS
             cboBoxRockLayerNum.DropDownHeight = 122;
             cboBoxRockLayerNum.Items.Clear();
             // Rock items run from 0 to 39, so the index equals the layer count.
-            for (int i = 0; i < 40; i++)
+            for (int i = 0; i < IN_PILE_MAX_SOIL_COUNT; i++)
             {
                 cboBoxRockLayerNum.Items.Add(i);
             }
@@ -438,7 +437,7 @@ namespace ZCJS
             }
         }
 
-        private void InitTablIndex()
+        private void InitTabIndex()
         {
             int tabIndex = 0;
             grpInfo.TabIndex = tabIndex;
@@ -512,7 +511,7 @@ namespace ZCJS
                 // All eight version bytes in the file must equal GOLD_SOFT_VERSION. On the first
                 // mismatch it returns before any control is touched, so the form keeps its current
                 // state.
-                for (int i = 0; i < 8; i++)
+                for (int i = 0; i < RESOURCE_OS_VERSION_NUM; i++)
                 {
                     if (GOLD_SOFT_VERSION[i] != data.dataVersion.uiVersion[i])
                     {
@@ -684,7 +683,7 @@ namespace ZCJS
                 dtSend.iSoilLayerNum = Convert.ToInt32(cboBoxSoilLayerNum.Text.Trim());
                 dtSend.iRockLayerNum = Convert.ToInt32(cboBoxRockLayerNum.Text.Trim());
                 // There are 40 fixed slots. The combos allow at most 39 soil or rock layers.
-                dtSend.dtSoilArray = new CInPileSoil[40];
+                dtSend.dtSoilArray = new CInPileSoil[IN_PILE_MAX_SOIL_COUNT];
                 // The loop runs over grid rows, not iSoilLayerNum. The two agree only while
                 // InitGridView has sized the grid from the combo.
                 for (int i = 0; i < dgViewSoilLayerDetail.Rows.Count; i++)
@@ -714,7 +713,7 @@ namespace ZCJS
                 }
                     
 
-                dtSend.dtRockArray = new CInPileRock[40];
+                dtSend.dtRockArray = new CInPileRock[IN_PILE_MAX_SOIL_COUNT];
                 for (int i = 0; i < dgViewRockLayerDetail.Rows.Count; i++)
                 {
                     dtSend.dtRockArray[i].m_dHeigh = Convert.ToDouble(dgViewRockLayerDetail.Rows[i].Cells[1].Value.ToString());
@@ -762,15 +761,14 @@ namespace ZCJS
             try
             {
                 ClientPileData dtSend = this.InitSendPegData();
-                Marshal.SizeOf(dtSend);
                 byte[] paraData = Common.Common.StructToBytes(dtSend, 0);
 
                 int iCoreNum=int.Parse(txtThread.Text.Trim());
 
-                // dstLenth starts at the 24-byte buffer size and is passed by ref together with
+                // dstLength starts at the 24-byte buffer size and is passed by ref together with
                 // the buffer.
                 sbyte[] dstData = new sbyte[24];
-                int dstLenth = 24;
+                int dstLength = 24;
 
                 int err = 0;
                 // The 512-byte message buffer is decoded with Encoding.Default, which is the
@@ -779,7 +777,7 @@ namespace ZCJS
 
                 sbyte[] paraData_sbyte = byteToSbyte(paraData);
                 // Passing element 0 by ref hands the component the start of each array.
-                RDScom.DirectCompute(1203, 1, ref paraData_sbyte[0], paraData_sbyte.Length, ref dstData[0], ref dstLenth, ref err, ref strData[0]);
+                RDScom.DirectCompute(1203, 1, ref paraData_sbyte[0], paraData_sbyte.Length, ref dstData[0], ref dstLength, ref err, ref strData[0]);
                 string strInfo = System.Text.Encoding.Default.GetString(SbyteToByte(strData));
                 if (err != 0)
                 {
@@ -789,13 +787,13 @@ namespace ZCJS
                 else
                 {
                     // ReturnPileData is read from the start of dstData, whatever length came back
-                    // in dstLenth.
-                    ReturnPileData ptrReturn = (ReturnPileData)Common.Common.BytesToStruct(SbyteToByte(dstData), 0, typeof(ReturnPileData));
-                    frmShowResult ff = new frmShowResult();
-                    ff.strShow = PEGClass.popShowResult(ptrReturn, dtSend);
-                    ff.ShowDialog();
+                    // in dstLength.
+                    ReturnPileData returnData = (ReturnPileData)Common.Common.BytesToStruct(SbyteToByte(dstData), 0, typeof(ReturnPileData));
+                    frmShowResult showResult = new frmShowResult();
+                    showResult.strShow = PEGClass.popShowResult(returnData, dtSend);
+                    showResult.ShowDialog();
                     // The depth is shown with three decimals, so 31.25 appears as "31.250".
-                    txtGetResult.Text = ptrReturn.dDepth.ToString("F3");
+                    txtGetResult.Text = returnData.dDepth.ToString("F3");
                 }
             }
             catch (Exception xe)
@@ -889,23 +887,23 @@ namespace ZCJS
         /// <summary>
         /// 展开或折叠控件
         /// </summary>
-        public void expandFoldControl(Control control, int maxHeight, int mormalHeight)
+        public void expandFoldControl(Control control, int maxHeight, int normalHeight)
         {
             // The heights are the designer's, scaled as the form was for its font (designed at 12
             // pixels a line).
             maxHeight = (int)(maxHeight * CurrentAutoScaleDimensions.Height / 12);
-            mormalHeight = (int)(mormalHeight * CurrentAutoScaleDimensions.Height / 12);
-            // Any height other than mormalHeight counts as expanded and collapses back.
+            normalHeight = (int)(normalHeight * CurrentAutoScaleDimensions.Height / 12);
+            // Any height other than normalHeight counts as expanded and collapses back.
             // BringToFront matters because groupBoxSoil starts at y=177 and reaches 477 at height
             // 300, covering groupBoxRock at y=327.
-            if (control.Height == mormalHeight)
+            if (control.Height == normalHeight)
             {
                 control.Height = maxHeight;
                 control.BringToFront();
             }
             else
             {
-                control.Height = mormalHeight;
+                control.Height = normalHeight;
             }
         }
 
