@@ -19,7 +19,7 @@ namespace EvroRen
         /// text input and the password into its password input, and submits the form. Without a name, or
         /// without such a form, the page is left alone.
         /// </summary>
-        public void LoginTuMuKeJiHteml(string name, string password)
+        public void LoginTuMuKeJiHtml(string name, string password)
         {
             IHTMLDocument2 document = webBrowser.Document as IHTMLDocument2;
             if (string.IsNullOrEmpty(name) || document == null)

@@ -270,7 +270,7 @@ namespace EvroRen
 		{
             // This exact, case-sensitive URL closes the selected tab, which may not be the sending
             // browser, and cancels the navigation.
-            if (((e.uRL)).ToString().Equals ("javascript:window.close()"))
+            if (e.uRL.ToString().Equals ("javascript:window.close()"))
             {
                 closeSelectedTab();
                 e.cancel = true;
@@ -309,11 +309,11 @@ namespace EvroRen
 				}
 
                 // Sign-in runs once, after the first fully loaded page. The flag is cleared only
-                // after loginHteml returns, so if it throws, sign-in is tried again on the next
+                // after loginHtml returns, so if it throws, sign-in is tried again on the next
                 // completed page.
                 if (this.bolFirst)
                 {
-                    loginHteml();
+                    loginHtml();
                     this.bolFirst = false;
                 }
 			}
@@ -328,11 +328,11 @@ namespace EvroRen
 			else
 				this.lblState.Text = e.text;
 		}
-		private void loginHteml()
+		private void loginHtml()
 		{
             // Always signs in through the first browser, whichever tab is active.
             HtmlInteractive interactive = new HtmlInteractive(this.axWebBrowser1);
-            interactive.LoginTuMuKeJiHteml(strUserName, strPassWord);
+            interactive.LoginTuMuKeJiHtml(strUserName, strPassWord);
 		
 		}
 		//事件注册
